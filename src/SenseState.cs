@@ -73,9 +73,8 @@ namespace StartSense_RALVILIN
                     RegistryKey rk = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Today\\Items\\HTC Sense", false);
                     if (rk != null)
                     {
-                        // Any value other than "0" counts as on. A missing Enabled value throws
-                        // here and the swallowed exception leaves the result false.
-                        b = rk.GetValue("Enabled").ToString() != "0";
+                        // Any value other than "0" counts as on; a missing Enabled value counts as off.
+                        b = rk.GetValue("Enabled", 0).ToString() != "0";
                         rk.Close();
                     }
                 }
